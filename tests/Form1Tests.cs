@@ -20,9 +20,9 @@ namespace Idiot_selg
                 LocationChanged += (s, e) => { if (Moves[Moves.Count - 1] != Location) Moves.Add(Location); };
             }
 
-            public void Click() => OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+            public void ClickWindow() => OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
 
-            public void Key(char c) => OnKeyPress(new KeyPressEventArgs(c));
+            public void PressKey(char c) => OnKeyPress(new KeyPressEventArgs(c));
 
             // Runs the message loop until the window has been at count places, or for seconds.
             public void Wait(int count, double seconds = 30)
@@ -68,11 +68,11 @@ namespace Idiot_selg
             {
                 form.Show();
                 form.Wait(2);
-                form.Click();
+                form.ClickWindow();
                 int stoppedAt = form.Moves.Count;
                 form.Wait(stoppedAt + 1, 0.5);
                 Assert.Equal(stoppedAt, form.Moves.Count);
-                form.Click();
+                form.ClickWindow();
                 form.Wait(stoppedAt + 1);
                 Size step = (Size)form.Moves[stoppedAt] - (Size)form.Moves[stoppedAt - 1];
                 Assert.InRange(Math.Abs(step.Width), 5, 14);
@@ -90,7 +90,7 @@ namespace Idiot_selg
             form.LocationChanged += (s, e) =>
             {
                 char key = form.Moves.Count == 2 ? 'b' : quit;
-                if (form.Moves.Count == 2 || form.Moves.Count == 4) form.BeginInvoke((Action)(() => form.Key(key)));
+                if (form.Moves.Count == 2 || form.Moves.Count == 4) form.BeginInvoke((Action)(() => form.PressKey(key)));
                 quitPressed |= form.Moves.Count == 4;
             };
             using (var bound = new Timer { Interval = 30000, Enabled = true })
